@@ -1,0 +1,22 @@
+using Microsoft.EntityFrameworkCore.Metadata;
+using belmerel.Repository.DefaultDb;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace belmerel.Migrations.DefaultDb
+{
+	/// <inheritdoc />
+	public partial class DeleteContentColumnByFaqCategory : Migration
+	{
+		/// <inheritdoc />
+		protected override void Up(MigrationBuilder migrationBuilder)
+		{
+		}
+
+		/// <inheritdoc />
+		protected override void Down(MigrationBuilder migrationBuilder)
+		{
+		}
+	}
+}

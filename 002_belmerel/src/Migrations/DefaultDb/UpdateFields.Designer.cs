@@ -1,0 +1,21 @@
+using belmerel.Repository.DefaultDb;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Microsoft.EntityFrameworkCore.Metadata;
+
+#nullable disable
+
+namespace belmerel.Migrations.DefaultDb
+{
+	[DbContext(typeof(DefaultDbContext))]
+	[Migration("20250117153800_UpdateFields")]
+	partial class UpdateFields
+	{
+		/// <inheritdoc />
+		protected override void BuildTargetModel(ModelBuilder modelBuilder)
+		{
+		}
+	}
+}

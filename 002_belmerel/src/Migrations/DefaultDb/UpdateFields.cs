@@ -1,0 +1,22 @@
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using belmerel.Repository.DefaultDb;
+
+#nullable disable
+
+namespace belmerel.Migrations.DefaultDb
+{
+	/// <inheritdoc />
+	public partial class UpdateFields : Migration
+	{
+		/// <inheritdoc />
+		protected override void Up(MigrationBuilder migrationBuilder)
+		{
+		}
+
+		/// <inheritdoc />
+		protected override void Down(MigrationBuilder migrationBuilder)
+		{
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace belmerel.Models.Views;
+
+public class UserViewModel
+{
+  /// <summary>
+  /// Key and Required here only drive validation and metadata; the view model is not mapped as an
+  /// entity here.
+  /// </summary>
+  [Key]
+  [Required(ErrorMessage = "ID는 필수 항목입니다.")]
+  public string? ID { get; set; }
+
+  [Required(ErrorMessage = "이름을 입력해주세요.")]
+  public string? Name { get; set; }
+
+  [Required]
+  [EmailAddress(ErrorMessage = "올바른 이메일 주소를 입력하세요.")]
+  public string? Email { get; set; }
+
+  /// <summary>
+  /// Optional: null or empty passes, and only a non-empty value is checked as a phone number.
+  /// </summary>
+  [Phone(ErrorMessage = "올바른 전화번호를 입력하세요.")]
+  public string? Phone { get; set; }
+
+  public IEnumerable<string>? Roles { get; set; }
+}
