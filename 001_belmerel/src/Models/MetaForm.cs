@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Mvc;
 
-using belmerel.Enums;
 
 namespace belmerel.Models
 {

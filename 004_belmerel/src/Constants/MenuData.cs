@@ -94,8 +94,8 @@ public static class MenuData
 				new Menu { Id = 10, Name = "사용자 관리", Path = "/User", Icon = "nav-icon fas fa-users",
 					Children = new List<Menu>
 					{
-						new Menu { Id = 10001, Name = "사용자 목록", Path = "/User/Users", Icon = "far fa-circle"},
-						new Menu { Id = 10002, Name = "역할 목록", Path = "/User/Roles", Icon = "far fa-circle"},
+						new Menu { Id = 10001, Name = "사용자 목록", Path = "/Director/User", Icon = "far fa-circle"},
+						new Menu { Id = 10002, Name = "역할 목록", Path = "/Director/Role", Icon = "far fa-circle"},
 					}
 				}, 
 				new Menu { Id = 11, Name = "Documentation", Path = "/Documentation", Icon = "nav-icon fas fa-book",

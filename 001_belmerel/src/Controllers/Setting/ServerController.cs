@@ -2,8 +2,6 @@ using System.Diagnostics;
 using System.Management;
 using System.Runtime.InteropServices;
 using System.Text.Json;
-using belmerel.Data;
-using belmerel.Extensions;
 using belmerel.Models;
 using belmerel.Repository;
 using Microsoft.AspNetCore.Authorization;

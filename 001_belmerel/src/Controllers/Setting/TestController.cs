@@ -1,7 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
-using belmerel.Data;
 using belmerel.Models;
-using belmerel.Extensions;
 using belmerel.Repository;
 using System.Diagnostics;
 using System.Net.Mail;

@@ -12,11 +12,20 @@ namespace belmerel.Migrations.DefaultDb
 		/// <inheritdoc />
 		protected override void Up(MigrationBuilder migrationBuilder)
 		{
+			migrationBuilder.DropColumn(
+				name: "Content",
+				table: "FaqCategory");
 		}
 
 		/// <inheritdoc />
 		protected override void Down(MigrationBuilder migrationBuilder)
 		{
+			migrationBuilder.AddColumn<string>(
+				name: "Content",
+				table: "FaqCategory",
+				type: "longtext",
+				nullable: true)
+				.Annotation("MySql:CharSet", "utf8mb4");
 		}
 	}
 }

@@ -12,11 +12,20 @@ namespace belmerel.Migrations.DefaultDb
 		/// <inheritdoc />
 		protected override void Up(MigrationBuilder migrationBuilder)
 		{
+			migrationBuilder.AddColumn<int>(
+				name: "Views",
+				table: "FaqItem",
+				type: "int",
+				nullable: false,
+				defaultValue: 0);
 		}
 
 		/// <inheritdoc />
 		protected override void Down(MigrationBuilder migrationBuilder)
 		{
+			migrationBuilder.DropColumn(
+				name: "Views",
+				table: "FaqItem");
 		}
 	}
 }

@@ -9,7 +9,7 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 namespace belmerel.Migrations.User
 {
 	[DbContext(typeof(UserContext))]
-	[Migration("20250115120521_AddFullNameToUsers")]
+	[Migration("20250115122521_AddFullNameToUsers")]
 	partial class AddFullNameToUsers
 	{
 		/// <inheritdoc />

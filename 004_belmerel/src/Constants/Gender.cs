@@ -1,0 +1,7 @@
+namespace belmerel.Constants;
+
+public enum Gender
+{
+	Male,
+	Female
+}

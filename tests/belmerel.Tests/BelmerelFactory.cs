@@ -1,0 +1,80 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Mvc.Testing;
+using MySqlConnector;
+
+namespace belmerel.Tests;
+
+/// <summary>
+/// The whole program against its own test database on the MariaDB that .ci/services starts;
+/// the database is made anew once a run, by the program's own migrations.
+/// </summary>
+public class BelmerelFactory : WebApplicationFactory<Program>
+{
+    public const string ConnectionString = "Server=localhost;Port=3306;Database=belmerel_test;User=belmerel;Password=belmerel;";
+
+    public BelmerelFactory()
+    {
+        using var connection = new MySqlConnection("Server=localhost;Port=3306;User=belmerel;Password=belmerel;");
+        connection.Open();
+        using var command = new MySqlCommand("DROP DATABASE IF EXISTS belmerel_test; CREATE DATABASE belmerel_test CHARACTER SET utf8mb4;", connection);
+        command.ExecuteNonQuery();
+    }
+
+    protected override void ConfigureWebHost(Microsoft.AspNetCore.Hosting.IWebHostBuilder builder)
+    {
+        builder.UseSetting("ConnectionStrings:DefaultConnection", ConnectionString);
+    }
+
+    public HttpClient NewClient() => CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+
+    /// <summary>
+    /// Signs up a new user through Identity UI's own Register page; the client keeps its cookie.
+    /// </summary>
+    public async Task<(HttpClient Client, string Email)> SignedInClientAsync()
+    {
+        var client = NewClient();
+        var email = $"user{Guid.NewGuid():N}@example.com";
+        var response = await client.PostPageFormAsync("/Identity/Account/Register", new()
+        {
+            ["Input.Email"] = email,
+            ["Input.Password"] = Password,
+            ["Input.ConfirmPassword"] = Password,
+        });
+        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+        return (client, email);
+    }
+
+    public const string Password = "Passw0rd!";
+}
+
+public static class HttpClientExtensions
+{
+    /// <summary>
+    /// Posts a Razor page's form with the antiforgery token its GET hands out.
+    /// </summary>
+    public static async Task<HttpResponseMessage> PostPageFormAsync(this HttpClient client, string url, Dictionary<string, string> fields)
+    {
+        var page = await client.GetStringAsync(url);
+        fields["__RequestVerificationToken"] = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+        return await client.PostAsync(url, new FormUrlEncodedContent(fields));
+    }
+
+    /// <summary>
+    /// A page's HTML with Razor's character references decoded, so Korean text reads as written.
+    /// </summary>
+    public static async Task<string> GetTextAsync(this HttpClient client, string url)
+    {
+        return WebUtility.HtmlDecode(await client.GetStringAsync(url));
+    }
+
+    public static Task<HttpResponseMessage> PostFormAsync(this HttpClient client, string url, params (string Key, string Value)[] fields)
+    {
+        return client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value))));
+    }
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<BelmerelFactory>
+{
+}
