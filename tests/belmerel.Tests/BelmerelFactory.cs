@@ -68,6 +68,23 @@ public static class HttpClientExtensions
         return WebUtility.HtmlDecode(await client.GetStringAsync(url));
     }
 
+    /// <summary>
+    /// Posts a multipart form, with an optional file under the field name Image.
+    /// </summary>
+    public static Task<HttpResponseMessage> PostMultipartAsync(this HttpClient client, string url, (string Name, byte[] Bytes)? image, params (string Key, string Value)[] fields)
+    {
+        var content = new MultipartFormDataContent();
+        foreach (var (key, value) in fields)
+        {
+            content.Add(new StringContent(value), key);
+        }
+        if (image is { } file)
+        {
+            content.Add(new ByteArrayContent(file.Bytes), "Image", file.Name);
+        }
+        return client.PostAsync(url, content);
+    }
+
     public static Task<HttpResponseMessage> PostFormAsync(this HttpClient client, string url, params (string Key, string Value)[] fields)
     {
         return client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value))));
