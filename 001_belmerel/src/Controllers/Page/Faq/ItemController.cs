@@ -170,6 +170,7 @@ namespace belmerel.Controllers.Page.Faq
                 responseItem.CategoryID = request.CategoryID;
                 responseItem.Question = request.Question;
                 responseItem.Answer = request.Answer;
+                responseItem.Order = request.Order;
                 responseItem.IsActive = request.IsActive;
                 responseItem.UpdatedAt = DateTime.Now;
 
