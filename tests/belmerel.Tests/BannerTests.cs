@@ -20,20 +20,13 @@ public class BannerTests(BelmerelFactory factory)
         ($"request[{index}].Subject", "위치 " + code), ($"request[{index}].IsActive", "true"),
     ];
 
-    private static async Task<Dictionary<string, int>> PositionIdsAsync(HttpClient client)
-    {
-        var page = await client.GetTextAsync("/Page/Banner");
-        return Regex.Matches(page, @"name=""request\[\d+\]\.ID"" value=""(\d+)"" />\s*<input type=""text"" name=""request\[\d+\]\.Code"" value=""(\w+)""")
-            .ToDictionary(m => m.Groups[2].Value, m => int.Parse(m.Groups[1].Value));
-    }
-
     private static async Task<int> AddPositionAsync(HttpClient client)
     {
-        var ids = await PositionIdsAsync(client);
+        var ids = await client.ListRowIdsAsync("/Page/Banner");
         var code = Code();
         var fields = ids.SelectMany((p, i) => Row(i, p.Value, p.Key)).Concat(Row(ids.Count, 0, code)).ToArray();
         Assert.Equal(HttpStatusCode.Redirect, (await client.PostFormAsync("/Page/Banner", fields)).StatusCode);
-        return (await PositionIdsAsync(client))[code];
+        return (await client.ListRowIdsAsync("/Page/Banner"))[code];
     }
 
     private static Task<HttpResponseMessage> CreateBannerAsync(HttpClient client, int positionId, string subject, (string, byte[])? image = null) =>
@@ -49,14 +42,14 @@ public class BannerTests(BelmerelFactory factory)
         var (client, _) = await factory.SignedInClientAsync();
         var (kept, dropped, withBanner) = (Code(), Code(), Code());
         await client.PostFormAsync("/Page/Banner", [.. Row(0, 0, kept), .. Row(1, 0, dropped), .. Row(2, 0, withBanner)]);
-        var ids = await PositionIdsAsync(client);
+        var ids = await client.ListRowIdsAsync("/Page/Banner");
         Assert.Contains(kept, ids.Keys);
         await CreateBannerAsync(client, ids[withBanner], "남는 배너");
         Assert.Contains($"<a href=\"/Page/Banner/Item/{ids[kept]}\">", await client.GetTextAsync("/Page/Banner"));
 
         var response = await client.PostFormAsync("/Page/Banner", Row(0, ids[kept], kept));
         Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
-        ids = await PositionIdsAsync(client);
+        ids = await client.ListRowIdsAsync("/Page/Banner");
         Assert.Contains(kept, ids.Keys);
         Assert.DoesNotContain(dropped, ids.Keys);
         Assert.Contains(withBanner, ids.Keys);
@@ -64,7 +57,7 @@ public class BannerTests(BelmerelFactory factory)
         var added = Code();
         var duplicate = await client.PostFormAsync("/Page/Banner", [.. Row(0, 0, added), .. Row(1, 0, kept)]);
         Assert.Contains($"이미 존재하는 배너 위치입니다: {kept}", WebUtility.HtmlDecode(await duplicate.Content.ReadAsStringAsync()));
-        ids = await PositionIdsAsync(client);
+        ids = await client.ListRowIdsAsync("/Page/Banner");
         Assert.DoesNotContain(added, ids.Keys);
         Assert.Contains(withBanner, ids.Keys);
     }

@@ -85,6 +85,16 @@ public static class HttpClientExtensions
         return client.PostAsync(url, content);
     }
 
+    /// <summary>
+    /// The ID of each row of a list form (banner positions, FAQ categories), by its code.
+    /// </summary>
+    public static async Task<Dictionary<string, int>> ListRowIdsAsync(this HttpClient client, string url)
+    {
+        var page = await client.GetTextAsync(url);
+        return Regex.Matches(page, @"name=""request\[\d+\]\.ID"" value=""(\d+)"" />\s*<input type=""text"" name=""request\[\d+\]\.Code"" value=""(\w+)""")
+            .ToDictionary(m => m.Groups[2].Value, m => int.Parse(m.Groups[1].Value));
+    }
+
     public static Task<HttpResponseMessage> PostFormAsync(this HttpClient client, string url, params (string Key, string Value)[] fields)
     {
         return client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value))));

@@ -14,19 +14,12 @@ public class FaqTests(BelmerelFactory factory)
         ($"request[{index}].Order", order.ToString()), ($"request[{index}].IsActive", "true"),
     ];
 
-    private static async Task<Dictionary<string, int>> CategoryIdsAsync(HttpClient client)
-    {
-        var page = await client.GetTextAsync("/Page/Faq");
-        return Regex.Matches(page, @"name=""request\[\d+\]\.ID"" value=""(\d+)"" />\s*<input type=""text"" name=""request\[\d+\]\.Code"" value=""(\w+)""")
-            .ToDictionary(m => m.Groups[2].Value, m => int.Parse(m.Groups[1].Value));
-    }
-
     private static async Task<int> AddCategoryAsync(HttpClient client)
     {
-        var ids = await CategoryIdsAsync(client);
+        var ids = await client.ListRowIdsAsync("/Page/Faq");
         var code = Code();
         await client.PostFormAsync("/Page/Faq", ids.SelectMany((c, i) => Row(i, c.Value, c.Key)).Concat(Row(ids.Count, 0, code)).ToArray());
-        return (await CategoryIdsAsync(client))[code];
+        return (await client.ListRowIdsAsync("/Page/Faq"))[code];
     }
 
     private static async Task<string> CreateItemAsync(HttpClient client, int categoryId, string question)
@@ -42,7 +35,7 @@ public class FaqTests(BelmerelFactory factory)
         var (client, _) = await factory.SignedInClientAsync();
         var (updated, dropped, withItem) = (Code(), Code(), Code());
         await client.PostFormAsync("/Page/Faq", [.. Row(0, 0, updated), .. Row(1, 0, dropped), .. Row(2, 0, withItem)]);
-        var ids = await CategoryIdsAsync(client);
+        var ids = await client.ListRowIdsAsync("/Page/Faq");
         await CreateItemAsync(client, ids[withItem], "남는 질문");
         Assert.Contains($"<a href=\"/Page/Faq/Item/{ids[withItem]}\">FAQ 1</a>", await client.GetTextAsync("/Page/Faq"));
 
@@ -51,7 +44,7 @@ public class FaqTests(BelmerelFactory factory)
         var page = await client.GetTextAsync("/Page/Faq");
         Assert.Contains("value=\"바뀐 분류\"", page);
         Assert.Contains("value=\"7\"", page);
-        ids = await CategoryIdsAsync(client);
+        ids = await client.ListRowIdsAsync("/Page/Faq");
         Assert.DoesNotContain(dropped, ids.Keys);
         Assert.Contains(withItem, ids.Keys);
 
@@ -60,7 +53,7 @@ public class FaqTests(BelmerelFactory factory)
         var refused = WebUtility.HtmlDecode(await duplicate.Content.ReadAsStringAsync());
         Assert.Contains($"이미 존재하는 분류 주소입니다: {updated}", refused);
         Assert.Contains("value=\"새 분류\"", refused);
-        Assert.DoesNotContain(added, (await CategoryIdsAsync(client)).Keys);
+        Assert.DoesNotContain(added, (await client.ListRowIdsAsync("/Page/Faq")).Keys);
     }
 
     [Fact]
@@ -72,7 +65,7 @@ public class FaqTests(BelmerelFactory factory)
 
         await client.PostFormAsync("/Page/Faq");
 
-        Assert.Empty(await CategoryIdsAsync(client));
+        Assert.Empty(await client.ListRowIdsAsync("/Page/Faq"));
         Assert.DoesNotContain("지워질 질문", await client.GetTextAsync("/Page/Faq/Item"));
     }
 
