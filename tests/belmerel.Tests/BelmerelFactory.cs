@@ -95,6 +95,15 @@ public static class HttpClientExtensions
             .ToDictionary(m => m.Groups[2].Value, m => int.Parse(m.Groups[1].Value));
     }
 
+    /// <summary>
+    /// A user's ID, read from the user list's edit link on the row with that email.
+    /// </summary>
+    public static async Task<string> UserIdAsync(this HttpClient client, string email)
+    {
+        var list = await client.GetTextAsync("/Director/User");
+        return Regex.Match(list, $@"<td>{Regex.Escape(email)}</td>[\s\S]*?/Director/User/([0-9a-f-]+)").Groups[1].Value;
+    }
+
     public static Task<HttpResponseMessage> PostFormAsync(this HttpClient client, string url, params (string Key, string Value)[] fields)
     {
         return client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value))));

@@ -6,12 +6,6 @@ namespace belmerel.Tests;
 [Collection("site")]
 public class DirectorTests(BelmerelFactory factory)
 {
-    private static async Task<string> UserIdAsync(HttpClient client, string email)
-    {
-        var list = await client.GetTextAsync("/Director/User");
-        return Regex.Match(list, $@"<td>{Regex.Escape(email)}</td>[\s\S]*?/Director/User/([0-9a-f-]+)").Groups[1].Value;
-    }
-
     private static async Task<string> AddRoleAsync(HttpClient client)
     {
         var name = "role" + Guid.NewGuid().ToString("N")[..8];
@@ -24,7 +18,7 @@ public class DirectorTests(BelmerelFactory factory)
     public async Task UserIsListedAndEdited()
     {
         var (client, email) = await factory.SignedInClientAsync();
-        var id = await UserIdAsync(client, email);
+        var id = await client.UserIdAsync(email);
 
         var response = await client.PostFormAsync("/Director/User", ("ID", id), ("Name", "홍길동"), ("Email", email), ("Phone", "010-1234-5678"));
         Assert.Equal($"/Director/User/{id}", response.Headers.Location.OriginalString);
@@ -41,7 +35,7 @@ public class DirectorTests(BelmerelFactory factory)
     {
         var (_, otherEmail) = await factory.SignedInClientAsync();
         var (client, email) = await factory.SignedInClientAsync();
-        var id = await UserIdAsync(client, email);
+        var id = await client.UserIdAsync(email);
 
         await client.PostFormAsync("/Director/User", ("ID", id), ("Name", "이름"), ("Email", otherEmail));
         Assert.Contains("이미 존재하는 이메일 주소입니다.", await client.GetTextAsync($"/Director/User/{id}"));
@@ -70,7 +64,7 @@ public class DirectorTests(BelmerelFactory factory)
     public async Task TickedAndUntickedRolesBecomeTheUsersRoles()
     {
         var (client, email) = await factory.SignedInClientAsync();
-        var id = await UserIdAsync(client, email);
+        var id = await client.UserIdAsync(email);
         var first = await AddRoleAsync(client);
         var second = await AddRoleAsync(client);
         Assert.Contains(second, await client.GetTextAsync($"/Director/Attach?userID={id}"));

@@ -1,5 +1,4 @@
 using System.Net;
-using System.Text.RegularExpressions;
 using belmerel.Repository.DefaultDb;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -13,7 +12,7 @@ public class SettingTests(BelmerelFactory factory)
     {
         var (client, email) = await factory.SignedInClientAsync();
         await client.PostFormAsync("/Director/Role", ("role_name", "Admin"));
-        var userId = Regex.Match(await client.GetTextAsync("/Director/User"), $@"<td>{Regex.Escape(email)}</td>[\s\S]*?/Director/User/([0-9a-f-]+)").Groups[1].Value;
+        var userId = await client.UserIdAsync(email);
         await client.PostFormAsync("/Director", ("UserID", userId), ("Roles[0].DisplayValue", "Admin"), ("Roles[0].IsSelected", "true"));
 
         var response = await client.PostFormAsync("/Setting/Basic", ("site_name", "첫 이름"), ("root_id", userId), ("is_maintenance", "1"), ("maintenance_content", "점검 중"));
