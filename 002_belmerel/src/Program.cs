@@ -18,6 +18,17 @@ builder.Services.AddDefaultIdentity<ApplicationUser>()
 	.AddRoles<IdentityRole>()
 	.AddEntityFrameworkStores<UserContext>();
 
+// The user, role and environment screens are for the Admin role; until someone holds it, any
+// signed-in user may open them to name the first one.
+builder.Services.AddAuthorization(options => options.AddPolicy("Admin", policy => policy
+	.RequireAuthenticatedUser()
+	.RequireAssertion(async context =>
+	{
+		var userManager = ((HttpContext)context.Resource).RequestServices.GetRequiredService<UserManager<ApplicationUser>>();
+		var admins = await userManager.GetUsersInRoleAsync("Admin");
+		return admins.Count == 0 || admins.Any(admin => admin.Id == userManager.GetUserId(context.User));
+	})));
+
 builder.Services.AddScoped<ConfigRepository>();
 builder.Services.AddScoped<FileUploadService>();
 builder.Services.AddTransient<IEmailSender, EmailSender>();

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System.Net;
 using System.Text.RegularExpressions;
 using belmerel.Models.Page.Banner;
@@ -55,11 +56,36 @@ public class BannerTests(BelmerelFactory factory)
         Assert.Contains(withBanner, ids.Keys);
 
         var added = Code();
-        var duplicate = await client.PostFormAsync("/Page/Banner", [.. Row(0, 0, added), .. Row(1, 0, kept)]);
+        var duplicate = await client.PostFormAsync("/Page/Banner", [.. Row(0, ids[kept], kept), .. Row(1, 0, added), .. Row(2, 0, kept)]);
         Assert.Contains($"이미 존재하는 배너 위치입니다: {kept}", WebUtility.HtmlDecode(await duplicate.Content.ReadAsStringAsync()));
         ids = await client.ListRowIdsAsync("/Page/Banner");
         Assert.DoesNotContain(added, ids.Keys);
         Assert.Contains(withBanner, ids.Keys);
+    }
+
+    [Fact]
+    public async Task EmptyPositionListDeletesThePositionsWithoutBanners()
+    {
+        var (client, _) = await factory.SignedInClientAsync();
+        var (withBanner, empty) = (await AddPositionAsync(client), await AddPositionAsync(client));
+        await CreateBannerAsync(client, withBanner, "남는 배너");
+
+        await client.PostFormAsync("/Page/Banner");
+
+        var ids = (await client.ListRowIdsAsync("/Page/Banner")).Values;
+        Assert.Contains(withBanner, ids);
+        Assert.DoesNotContain(empty, ids);
+        Assert.Contains("남는 배너", await client.GetTextAsync($"/Page/Banner/Item/{withBanner}"));
+    }
+
+    [Fact]
+    public void ImagePathMustEndInALowerCaseImageExtension()
+    {
+        bool Valid(string image) => Validator.TryValidateProperty(image, new ValidationContext(new BannerItem()) { MemberName = nameof(BannerItem.Image) }, null);
+
+        Assert.True(Valid("/uploads/banner/a.png"));
+        Assert.False(Valid("/uploads/banner/a.PNG"));
+        Assert.False(Valid("/uploads/banner/a.txt"));
     }
 
     [Fact]
@@ -120,7 +146,8 @@ public class BannerTests(BelmerelFactory factory)
         }
         var ids = Regex.Matches(await client.GetTextAsync($"/Page/Banner/Item/{positionId}"), @"/Page/Banner/Item/(\d+)/Edit").Select(m => m.Groups[1].Value).ToList();
 
-        await client.GetAsync($"/Page/Banner/Item/{ids[0]}/Delete");
+        Assert.Equal(HttpStatusCode.MethodNotAllowed, (await client.GetAsync($"/Page/Banner/Item/{ids[0]}/Delete")).StatusCode);
+        await client.PostPageFormAsync($"/Page/Banner/Item/{ids[0]}/Edit", new(), $"/Page/Banner/Item/{ids[0]}/Delete");
         var response = await client.PostFormAsync("/Page/Banner/Item/Delete", ("ids", ids[1]), ("ids", ids[2]));
 
         Assert.Equal("/Page/Banner/Item", response.Headers.Location.OriginalString);

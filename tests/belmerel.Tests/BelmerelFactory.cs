@@ -1,6 +1,9 @@
 using System.Net;
 using System.Text.RegularExpressions;
+using belmerel.Models.User;
+using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 using MySqlConnector;
 
 namespace belmerel.Tests;
@@ -45,19 +48,39 @@ public class BelmerelFactory : WebApplicationFactory<Program>
         return (client, email);
     }
 
+    /// <summary>
+    /// Signs up a new user and gives them the Admin role that the user, role and environment
+    /// screens ask for, through the program's own role and user managers.
+    /// </summary>
+    public async Task<(HttpClient Client, string Email)> AdminClientAsync()
+    {
+        var (client, email) = await SignedInClientAsync();
+        using var scope = Services.CreateScope();
+        var roleManager = scope.ServiceProvider.GetRequiredService<RoleManager<IdentityRole>>();
+        if (!await roleManager.RoleExistsAsync("Admin"))
+        {
+            await roleManager.CreateAsync(new IdentityRole("Admin"));
+        }
+        var userManager = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+        await userManager.AddToRoleAsync(await userManager.FindByEmailAsync(email), "Admin");
+        return (client, email);
+    }
+
     public const string Password = "Passw0rd!";
 }
 
 public static class HttpClientExtensions
 {
     /// <summary>
-    /// Posts a Razor page's form with the antiforgery token its GET hands out.
+    /// Posts a page's form with the antiforgery token its GET hands out, to the page itself or to
+    /// the action a button of the form names.
     /// </summary>
-    public static async Task<HttpResponseMessage> PostPageFormAsync(this HttpClient client, string url, Dictionary<string, string> fields)
+    public static async Task<HttpResponseMessage> PostPageFormAsync(this HttpClient client, string url, Dictionary<string, string> fields, string action = null)
     {
         var page = await client.GetStringAsync(url);
-        fields["__RequestVerificationToken"] = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
-        return await client.PostAsync(url, new FormUrlEncodedContent(fields));
+        var form = action == null ? page : Regex.Match(page, $@"<form(?:(?!</form>)[\s\S])*?{Regex.Escape(action)}[\s\S]*?</form>").Value;
+        fields["__RequestVerificationToken"] = Regex.Match(form, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+        return await client.PostAsync(action ?? url, new FormUrlEncodedContent(fields));
     }
 
     /// <summary>

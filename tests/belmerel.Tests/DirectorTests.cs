@@ -17,7 +17,8 @@ public class DirectorTests(BelmerelFactory factory)
     [Fact]
     public async Task UserIsListedAndEdited()
     {
-        var (client, email) = await factory.SignedInClientAsync();
+        var (_, email) = await factory.SignedInClientAsync();
+        var (client, _) = await factory.AdminClientAsync();
         var id = await client.UserIdAsync(email);
 
         var response = await client.PostFormAsync("/Director/User", ("ID", id), ("Name", "홍길동"), ("Email", email), ("Phone", "010-1234-5678"));
@@ -34,7 +35,7 @@ public class DirectorTests(BelmerelFactory factory)
     public async Task TakenOrInvalidEmailIsRefused()
     {
         var (_, otherEmail) = await factory.SignedInClientAsync();
-        var (client, email) = await factory.SignedInClientAsync();
+        var (client, email) = await factory.AdminClientAsync();
         var id = await client.UserIdAsync(email);
 
         await client.PostFormAsync("/Director/User", ("ID", id), ("Name", "이름"), ("Email", otherEmail));
@@ -49,7 +50,7 @@ public class DirectorTests(BelmerelFactory factory)
     [Fact]
     public async Task RoleIsAddedAndEmptyOrDuplicateNamesAreRefused()
     {
-        var (client, _) = await factory.SignedInClientAsync();
+        var (client, _) = await factory.AdminClientAsync();
         var name = await AddRoleAsync(client);
         Assert.Contains($"<td>{name}</td>", await client.GetTextAsync("/Director/Role"));
 
@@ -63,7 +64,8 @@ public class DirectorTests(BelmerelFactory factory)
     [Fact]
     public async Task TickedAndUntickedRolesBecomeTheUsersRoles()
     {
-        var (client, email) = await factory.SignedInClientAsync();
+        var (_, email) = await factory.SignedInClientAsync();
+        var (client, _) = await factory.AdminClientAsync();
         var id = await client.UserIdAsync(email);
         var first = await AddRoleAsync(client);
         var second = await AddRoleAsync(client);
@@ -85,7 +87,7 @@ public class DirectorTests(BelmerelFactory factory)
     [Fact]
     public async Task TickedPermissionsBecomeTheRolesClaims()
     {
-        var (client, _) = await factory.SignedInClientAsync();
+        var (client, _) = await factory.AdminClientAsync();
         var name = await AddRoleAsync(client);
         var roleId = Regex.Match(await client.GetTextAsync("/Director/Role"), $@"<td>{name}</td>[\s\S]*?roleID=([0-9a-f-]+)").Groups[1].Value;
         var form = await client.GetTextAsync($"/Director/ManagePermissions?roleID={roleId}");
@@ -98,5 +100,25 @@ public class DirectorTests(BelmerelFactory factory)
 
         Assert.Matches($@"<td>{name}</td>\s*<td>2</td>", await client.GetTextAsync("/Director/Role"));
         Assert.Matches(@"value=""Permissions.Page - 배너.5001.View"" />\s*<input [^>]*checked=""checked""", await client.GetTextAsync($"/Director/ManagePermissions?roleID={roleId}"));
+    }
+
+    [Fact]
+    public async Task OnlyAdminsReachUsersRolesAndTheEnvironment()
+    {
+        var (admin, _) = await factory.AdminClientAsync();
+        var (client, email) = await factory.SignedInClientAsync();
+        var id = await admin.UserIdAsync(email);
+
+        var refused = new[]
+        {
+            await client.PostFormAsync("/Director", ("UserID", id), ("Roles[0].DisplayValue", "Admin"), ("Roles[0].IsSelected", "true")),
+            await client.PostFormAsync("/Director/User", ("ID", id), ("Name", "이름"), ("Email", "taken" + email)),
+            await client.PostFormAsync("/Director/Role", ("role_name", "Sneaky")),
+            await client.GetAsync("/Setting/Envs"),
+        };
+
+        Assert.All(refused, response => Assert.StartsWith("/Identity/Account/AccessDenied", response.Headers.Location.AbsolutePath));
+        Assert.Matches($@"<td>{Regex.Escape(email)}</td>\s*<td></td>", await admin.GetTextAsync("/Director/User"));
+        Assert.DoesNotContain("<td>Sneaky</td>", await admin.GetTextAsync("/Director/Role"));
     }
 }

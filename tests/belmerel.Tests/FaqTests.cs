@@ -49,7 +49,7 @@ public class FaqTests(BelmerelFactory factory)
         Assert.Contains(withItem, ids.Keys);
 
         var added = Code();
-        var duplicate = await client.PostFormAsync("/Page/Faq", [.. Row(0, 0, added, "새 분류"), .. Row(1, 0, updated)]);
+        var duplicate = await client.PostFormAsync("/Page/Faq", [.. Row(0, ids[updated], updated), .. Row(1, 0, added, "새 분류"), .. Row(2, 0, updated)]);
         var refused = WebUtility.HtmlDecode(await duplicate.Content.ReadAsStringAsync());
         Assert.Contains($"이미 존재하는 분류 주소입니다: {updated}", refused);
         Assert.Contains("value=\"새 분류\"", refused);
@@ -57,16 +57,19 @@ public class FaqTests(BelmerelFactory factory)
     }
 
     [Fact]
-    public async Task EmptyCategoryListDeletesEveryCategory()
+    public async Task EmptyCategoryListDeletesTheCategoriesWithoutQuestions()
     {
         var (client, _) = await factory.SignedInClientAsync();
-        var categoryId = await AddCategoryAsync(client);
-        await CreateItemAsync(client, categoryId, "지워질 질문");
+        var withItem = await AddCategoryAsync(client);
+        await CreateItemAsync(client, withItem, "남는 질문");
+        var empty = await AddCategoryAsync(client);
 
         await client.PostFormAsync("/Page/Faq");
 
-        Assert.Empty(await client.ListRowIdsAsync("/Page/Faq"));
-        Assert.DoesNotContain("지워질 질문", await client.GetTextAsync("/Page/Faq/Item"));
+        var ids = (await client.ListRowIdsAsync("/Page/Faq")).Values;
+        Assert.Contains(withItem, ids);
+        Assert.DoesNotContain(empty, ids);
+        Assert.Contains("남는 질문", await client.GetTextAsync("/Page/Faq/Item"));
     }
 
     [Fact]
@@ -87,7 +90,8 @@ public class FaqTests(BelmerelFactory factory)
         Assert.Contains("value=\"5\"", edit);
         Assert.Contains("옮긴 질문", await client.GetTextAsync($"/Page/Faq/Item/{second}"));
 
-        await client.GetAsync($"/Page/Faq/Item/{id}/Delete");
+        Assert.Equal(HttpStatusCode.MethodNotAllowed, (await client.GetAsync($"/Page/Faq/Item/{id}/Delete")).StatusCode);
+        await client.PostPageFormAsync($"/Page/Faq/Item/{id}/Edit", new(), $"/Page/Faq/Item/{id}/Delete");
         Assert.DoesNotContain("옮긴 질문", await client.GetTextAsync($"/Page/Faq/Item/{second}"));
     }
 

@@ -37,7 +37,9 @@ public class PopupDocumentTests(BelmerelFactory factory)
         Assert.Contains($"value=\"{subject}수정\"", edit);
         Assert.Contains("value=\"https://example.com\"", edit);
 
-        await client.GetAsync($"/Page/Popup/Delete/{id}");
+        Assert.Equal(HttpStatusCode.MethodNotAllowed, (await client.GetAsync($"/Page/Popup/Delete/{id}")).StatusCode);
+        Assert.Equal(HttpStatusCode.BadRequest, (await client.PostFormAsync($"/Page/Popup/Delete/{id}")).StatusCode);
+        await client.PostPageFormAsync("/Page/Popup", new(), $"/Page/Popup/Delete/{id}");
         Assert.DoesNotContain(subject, await client.GetTextAsync("/Page/Popup"));
     }
 
@@ -86,7 +88,8 @@ public class PopupDocumentTests(BelmerelFactory factory)
         Assert.Contains("value=\"바뀐 문서\"", edit);
         Assert.Contains($"<td>belmerel/{code}v2</td>", await client.GetTextAsync("/Page/Document"));
 
-        await client.GetAsync($"/Page/Document/Delete/{id}");
+        Assert.Equal(HttpStatusCode.MethodNotAllowed, (await client.GetAsync($"/Page/Document/Delete/{id}")).StatusCode);
+        await client.PostPageFormAsync("/Page/Document", new(), $"/Page/Document/Delete/{id}");
         Assert.DoesNotContain(code, await client.GetTextAsync("/Page/Document"));
     }
 

@@ -10,10 +10,8 @@ public class SettingTests(BelmerelFactory factory)
     [Fact]
     public async Task BasicSettingsAreSavedShownAndUpdatedInPlace()
     {
-        var (client, email) = await factory.SignedInClientAsync();
-        await client.PostFormAsync("/Director/Role", ("role_name", "Admin"));
+        var (client, email) = await factory.AdminClientAsync();
         var userId = await client.UserIdAsync(email);
-        await client.PostFormAsync("/Director", ("UserID", userId), ("Roles[0].DisplayValue", "Admin"), ("Roles[0].IsSelected", "true"));
 
         var response = await client.PostFormAsync("/Setting/Basic", ("site_name", "첫 이름"), ("root_id", userId), ("is_maintenance", "1"), ("maintenance_content", "점검 중"));
         Assert.Equal("/Setting/Basic", response.Headers.Location.OriginalString);
@@ -32,13 +30,15 @@ public class SettingTests(BelmerelFactory factory)
     [Fact]
     public async Task MaintenanceOtherThanZeroOrOneIsRefused()
     {
-        var (client, _) = await factory.SignedInClientAsync();
+        var (client, email) = await factory.AdminClientAsync();
+        var userId = await client.UserIdAsync(email);
 
         var response = await client.PostFormAsync("/Setting/Basic", ("site_name", "거절될 이름"), ("is_maintenance", "2"));
 
         var page = WebUtility.HtmlDecode(await response.Content.ReadAsStringAsync());
         Assert.Contains("점검 여부는 0 또는 1이어야 합니다.", page);
         Assert.Contains("value=\"거절될 이름\"", page);
+        Assert.Contains($"<option value=\"{userId}\"", page);
         Assert.DoesNotContain("거절될 이름", await client.GetTextAsync("/Setting/Basic"));
     }
 
@@ -85,7 +85,7 @@ public class SettingTests(BelmerelFactory factory)
     [Fact]
     public async Task EnvsListsTheEnvironment()
     {
-        var (client, _) = await factory.SignedInClientAsync();
+        var (client, _) = await factory.AdminClientAsync();
         Environment.SetEnvironmentVariable("BELMEREL_TEST_VARIABLE", "보이는 값");
 
         var page = await client.GetTextAsync("/Setting/Envs");

@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace belmerel.Controllers.Director
 {
-    [Authorize]
+    [Authorize(Policy = "Admin")]
     [Route("Director")]
     public class AttachController : Controller
     {

@@ -15,7 +15,7 @@ using System.Linq;
 
 namespace belmerel.Controllers.Director
 {
-    [Authorize]
+    [Authorize(Policy = "Admin")]
     [Route("Director")]
     public class RoleController : Controller
     {
@@ -83,7 +83,7 @@ namespace belmerel.Controllers.Director
                     throw new Exception("역할 추가에 실패하였습니다.");
                 }
 
-                if (await _roleManager.RoleExistsAsync(name))
+                if (await _roleManager.RoleExistsAsync(name.Trim()))
                 {
                     ModelState.AddModelError("Role:", $"{name} 은 이미 존재합니다.");
                     throw new Exception("역할 중복 오류");

@@ -14,7 +14,7 @@ using Microsoft.Extensions.Logging;
 
 namespace belmerel.Controllers.Director
 {
-    [Authorize]
+    [Authorize(Policy = "Admin")]
     [Route("Director")]
     public class UserController : Controller
     {

@@ -192,7 +192,8 @@ namespace belmerel.Controllers.Page
         /// <summary>
         /// 문서 정보를 삭제하는 메서드 (비동기 방식)
         /// </summary>
-        [HttpGet("Document/Delete/{id}")]
+        [HttpPost("Document/Delete/{id}")]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> Delete(int id)
         {
             try

@@ -99,7 +99,7 @@ namespace belmerel.Controllers.Page
                 {
                     throw new Exception("유효하지 않은 접근입니다.");
                 }
-                var popup = await _db.Popup.FirstAsync(c=>c.ID==id);
+                var popup = await _db.Popup.FirstOrDefaultAsync(c=>c.ID==id);
                 if (popup == null)
                 {
                     throw new Exception("팝업 정보를 찾을 수 없습니다.");
@@ -132,7 +132,7 @@ namespace belmerel.Controllers.Page
                 {
                     throw new Exception("사용 기간을 확인해주세요.");
                 }
-                var popup = await _db.Popup.FirstAsync(c=>c.ID==request.ID);
+                var popup = await _db.Popup.FirstOrDefaultAsync(c=>c.ID==request.ID);
                 if (popup == null)
                 {
                     throw new Exception("팝업 정보를 찾을 수 없습니다.");
@@ -171,7 +171,8 @@ namespace belmerel.Controllers.Page
             }
         }
         
-        [HttpGet("Popup/Delete/{id}")]
+        [HttpPost("Popup/Delete/{id}")]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> Delete(int id)
         {
             try

@@ -45,9 +45,9 @@ public class PositionController : Controller
                 if (request == null || !request.Any())
                 {
                     // 기존 데이터 삭제
-                    var existingRows = await _db.BannerPosition.ToListAsync();
-                    // A null or empty list removes every stored slot, without the banner check
-                    // used below, and this branch skips model validation.
+                    var existingRows = await _db.BannerPosition.Where(c => !c.BannerItem.Any()).ToListAsync();
+                    // A null or empty list removes every stored slot that holds no banners, as the
+                    // check used below does, and this branch skips model validation.
                     if (existingRows.Any())
                     {
                         _db.BannerPosition.RemoveRange(existingRows);
@@ -80,6 +80,7 @@ public class PositionController : Controller
                     // Slots that still hold banners are left in place without an error, so a save
                     // can keep a slot the user removed from the list.
                     _db.BannerPosition.RemoveRange(deletableIds);
+                    await _db.SaveChangesAsync();
                 }
 
                 // 각 항목 처리 (삽입 또는 업데이트)
@@ -89,8 +90,9 @@ public class PositionController : Controller
                     var codeExists = await _db.BannerPosition
                         .AnyAsync(c => c.Code == row.Code && c.ID != row.ID);
 
-                    // This checks only rows already stored, excluding the row's own ID. Rows added
-                    // earlier in this loop are not yet saved, so they are not compared.
+                    // This checks only rows already stored, excluding the row's own ID and the
+                    // rows deleted above. Rows added earlier in this loop are not yet saved, so
+                    // they are not compared.
                     if (codeExists)
                     {
                         throw new Exception($"이미 존재하는 배너 위치입니다: {row.Code}");

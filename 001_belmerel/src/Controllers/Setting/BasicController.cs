@@ -38,6 +38,7 @@ public class BasicController
             var message = "기본 설정 값 저장에 실패";
             _logger.LogWarning(message);
             TempData["ErrorMessages"] = message;
+            Index();
             return View(_ViewPath, request);
         }
 

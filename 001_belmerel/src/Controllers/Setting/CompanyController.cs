@@ -44,6 +44,7 @@ public class CompanyController
             var message = "회사 정보 설정 값 저장에 실패";
             _logger.LogWarning(message);
             TempData["ErrorMessages"] = message;
+            Index();
             return View(_ViewPath, request);
         }
 

@@ -4,7 +4,7 @@ using belmerel.Models;
 
 namespace belmerel.Controllers.Setting;
 
-[Authorize]
+[Authorize(Policy = "Admin")]
 [Route("Setting")]
 public class EnvsController (
     ILogger<EnvsController> logger,

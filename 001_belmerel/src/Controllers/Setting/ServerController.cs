@@ -47,7 +47,7 @@ namespace belmerel.Controllers.Setting
                 is64BitOS = Environment.Is64BitOperatingSystem,
                 is64BitProcess = Environment.Is64BitProcess,
                 processorCount = Environment.ProcessorCount,
-                systemUpTime = TimeSpan.FromMilliseconds(Environment.TickCount).ToString(),
+                systemUpTime = TimeSpan.FromMilliseconds(Environment.TickCount64).ToString(),
             };
 
             // These WMI queries work only on Windows and run on every page load; the collections

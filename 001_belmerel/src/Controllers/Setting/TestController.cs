@@ -56,13 +56,13 @@ namespace belmerel.Controllers.Setting
 
                 // The sender address also serves as the login user name, and SSL is always on, so
                 // the server must accept encrypted submission on the configured port.
-                SmtpClient client = new SmtpClient(_smtpServer, _smtpPort)
+                using SmtpClient client = new SmtpClient(_smtpServer, _smtpPort)
                 {
                     Credentials = new NetworkCredential(_fromEmail, _emailPassword),
                     EnableSsl = true
                 };
 
-                MailMessage mailMessage = new MailMessage()
+                using MailMessage mailMessage = new MailMessage()
                 {
                     From = new MailAddress(_fromEmail),
                     Subject = "Test E-mail",

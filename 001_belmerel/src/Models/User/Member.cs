@@ -102,9 +102,10 @@ public class Member
     public int Followed { get; set; } = 0;
 
     /// <summary>
-    /// Fifteen characters fit a dotted IPv4 address; longer address forms do not fit.
+    /// Forty-five characters fit a dotted IPv4 address and every IPv6 text form, IPv4-mapped ones
+    /// included.
     /// </summary>
-    [MaxLength(15), Required, Comment("회원가입 시 IP")]
+    [MaxLength(45), Required, Comment("회원가입 시 IP")]
     public string SignupIP { get; set; }
 
     [Comment("마지막 로그인 일시")]
@@ -113,7 +114,7 @@ public class Member
     [MaxLength(400), Comment("로그인 단말기 정보")]
     public string? DeviceInfo { get; set; } = null;
 
-    [MaxLength(15), Comment("마지막 로그인 IP")]
+    [MaxLength(45), Comment("마지막 로그인 IP")]
     public string? LastLoginIp { get; set; } = null;
 
     [Comment("이메일 인증 일시")]
@@ -140,7 +141,7 @@ public class Member
     /// <summary>
     /// Shares the primary key with MemberApprove, so each member has at most one consent row.
     /// </summary>
-    [ForeignKey("ID")]
+    [InverseProperty(nameof(MemberApprove.Member))]
     public virtual MemberApprove MemberApproves { get; set; }
 
     /// <summary>

@@ -128,6 +128,11 @@ public class ItemController : Controller
 				throw new Exception("유효한 위치를 선택하세요.");
 			}
 
+			if (request.EndAt < request.StartAt)
+			{
+				throw new Exception("사용 기간을 확인해주세요.");
+			}
+
 			request.Image = await _fileUploadService.UploadImageAsync(Image, UploadFolder.Banner);
 
 			// A new banner has never been updated, so UpdatedAt starts null; times use server
@@ -260,7 +265,9 @@ public class ItemController : Controller
 			}
 			else if (Image != null)
 			{
+				string oldImage = bannerItem.Image;
 				bannerItem.Image = await _fileUploadService.UploadImageAsync(Image, UploadFolder.Banner);
+				_fileUploadService.RemoveFile(oldImage);
 			}
 			// Fields are copied onto the loaded entity rather than saving the posted object, so
 			// CreatedAt and any field not listed here keep their stored values.
@@ -306,7 +313,8 @@ public class ItemController : Controller
 	/// </summary>
 	/// <param name="id"></param>
 	/// <returns></returns>
-	[HttpGet("Item/{id}/Delete")]
+	[HttpPost("Item/{id}/Delete")]
+	[ValidateAntiForgeryToken]
 	public async Task<IActionResult> Delete(int id)
 	{
 		try

@@ -50,9 +50,9 @@ public class CategoryController : Controller
             // 폼에서 넘어온 데이터가 없으면 전체 삭제
             if (request == null || !request.Any())
             {
-                // An empty list removes every category, even ones that still have questions,
-                // unlike the partial deletion further down.
-                var allCategories = await _db.FaqCategory.ToListAsync();
+                // An empty list removes every category that has no questions, as the partial
+                // deletion further down does.
+                var allCategories = await _db.FaqCategory.Where(c => !c.FaqItem.Any()).ToListAsync();
                 if (allCategories.Any())
                 {
                     _db.FaqCategory.RemoveRange(allCategories);
@@ -90,6 +90,7 @@ public class CategoryController : Controller
                     .Where(c => idsToDelete.Contains(c.ID) && !c.FaqItem.Any())
                     .ToListAsync();
                 _db.FaqCategory.RemoveRange(categoriesToDelete);
+                await _db.SaveChangesAsync();
             }
 
             // 폼에서 넘어온 데이터 " Upsert " 작업(기존에 있으면 Update, 없으면 Insert)
@@ -97,8 +98,8 @@ public class CategoryController : Controller
             {
                 // Code 중복 검사
                 var isExistUrl = await _db.FaqCategory.AnyAsync(c => c.Code == row.Code && c.ID != row.ID);
-                // This compares only against stored rows other than this ID. A new row (ID 0)
-                // matches any stored row with the same Code.
+                // This compares only against stored rows other than this ID, after the removed
+                // rows are deleted. A new row (ID 0) matches any stored row with the same Code.
                 if (isExistUrl)
                 {
                     throw new Exception($"이미 존재하는 분류 주소입니다: {row.Code}");

@@ -194,7 +194,8 @@ namespace belmerel.Controllers.Page.Faq
             }
         }
 
-        [HttpGet("Item/{id}/Delete")]
+        [HttpPost("Item/{id}/Delete")]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> Delete(int id)
         {
             try

@@ -39,7 +39,7 @@ namespace belmerel.Models.Page.Banner
         /// case-sensitively, so "a.PNG" fails while "a.png" passes.
         /// </summary>
         [DisplayName("이미지")]
-        [RegularExpression(@"\.(jpg|jpeg|png|gif)$", ErrorMessage = "이미지 파일은 jpg, jpeg, png, gif 형식이어야 합니다.")]
+        [RegularExpression(@"^.*\.(jpg|jpeg|png|gif)$", ErrorMessage = "이미지 파일은 jpg, jpeg, png, gif 형식이어야 합니다.")]
         [MaxLength(1024)]
         public string Image { get; set; } = null;
 
