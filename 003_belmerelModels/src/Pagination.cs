@@ -25,12 +25,12 @@ public class Pagination
 
         /// <summary>
         /// Returns the current query string without its Page parameter, ending in "?" or "&amp;" so
-        /// "Page=n" can be appended.
+        /// "Page=n" can be appended; the result is HTML-encoded as a whole.
         /// </summary>
         public string BuildQueryString() {
         var queri = "";
         if (HttpContextKeeper.Instance.Request.QueryString.HasValue == true) {
-            queri = WebUtility.HtmlEncode(HttpContextKeeper.Instance.Request.QueryString.Value) ?? "";
+            queri = HttpContextKeeper.Instance.Request.QueryString.Value ?? "";
         }
         // Ensures the string starts with "?" so both the first-parameter and later-parameter cases
         // below can be matched.
@@ -71,6 +71,6 @@ public class Pagination
         {
             queri = queri + "&";
         }
-        return queri;        
+        return WebUtility.HtmlEncode(queri);        
     }     
 }

@@ -13,11 +13,11 @@ public static class Permissions
 
         // There are five actions per menu: create, read, update, delete and manage.
         List<string> permissions = new List<string>{
-            "permission:{name}:create",
-            "permission:{name}:read",
-            "permission:{name}:update",
-            "permission:{name}:delete",
-            "permission:{name}:manage"
+            $"permission:{menu.Name}:create",
+            $"permission:{menu.Name}:read",
+            $"permission:{menu.Name}:update",
+            $"permission:{menu.Name}:delete",
+            $"permission:{menu.Name}:manage"
         };
 
         return permissions;

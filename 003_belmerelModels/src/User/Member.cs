@@ -27,7 +27,7 @@ public class Member
     /// <summary>
     /// One-to-one consent row that shares the member's key.
     /// </summary>
-    [ForeignKey(nameof(MemberApprove.ID))]
+    [InverseProperty(nameof(MemberApprove.Member))]
     public virtual MemberApprove? MemberApproves { get; set; }
 
     
@@ -120,12 +120,12 @@ public class Member
     public string? DeviceInfo { get; set; }
 
     /// <summary>
-    /// IP columns hold at most 15 characters, enough for dotted IPv4 text.
+    /// IP columns hold at most 45 characters, enough for dotted IPv4 text and every IPv6 text form.
     /// </summary>
-    [Required, MaxLength(15), Comment("회원가입 시 IP")]
+    [Required, MaxLength(45), Comment("회원가입 시 IP")]
     public string SignupIP { get; set; } = null!;
 
-    [MaxLength(15), Comment("마지막 로그인 IP")]
+    [MaxLength(45), Comment("마지막 로그인 IP")]
     public string? LastLoginIp { get; set; }
 
     [Comment("마지막 로그인 일시")]

@@ -11,7 +11,7 @@ using System.Data.Common;
 
 namespace belmerel.Controllers.Director;
 
-[Authorize]
+[Authorize(Policy = "Admin")]
 [Route("Director")]
 public class AttachController : Controller
 {

@@ -16,9 +16,9 @@ using belmerel.Models.Views;
 namespace belmerel.Controllers.Director;
 
 /// <summary>
-/// Every action needs a signed-in user under the Director prefix.
+/// Every action needs a user the Admin policy lets in, under the Director prefix.
 /// </summary>
-[Authorize]
+[Authorize(Policy = "Admin")]
 [Route("Director")]
 public class RoleController : Controller
 {

@@ -11,7 +11,7 @@ using belmerel.Helper;
 
 namespace belmerel.Controllers.Director;
 
-[Authorize]
+[Authorize(Policy = "Admin")]
 [Route("Director")]
 public class UserController : Controller
 {

@@ -68,7 +68,8 @@ public class DocumentController : Controller
     }
 
     // Delete
-    [HttpGet("Document/Delete/{id}")]
+    [HttpPost("Document/Delete/{id}")]
+    [ValidateAntiForgeryToken]
     public async Task<IActionResult> Delete(int id)
     {
         // The user always goes back to the list, whatever the id.

@@ -10,9 +10,9 @@ using System.Data.Common;
 namespace belmerel.Controllers.Setting;
 
 /// <summary>
-/// The path is Setting/Envs and needs a signed-in user. This controller has no POST action.
+/// The path is Setting/Envs and needs a user the Admin policy lets in. This controller has no POST action.
 /// </summary>
-[Authorize]
+[Authorize(Policy = "Admin")]
 [Route("Setting")]
 public class EnvsController : Controller
 {

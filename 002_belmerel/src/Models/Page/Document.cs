@@ -7,7 +7,7 @@ namespace belmerel.Models.Page;
 
 // [DB config]
 [Index(nameof(Code), IsUnique = true, Name = "IX_Document_Code")]
-[Index(nameof(IsActive), IsUnique = true, Name = "IX_Document_IsActive")]
+[Index(nameof(IsActive), Name = "IX_Document_IsActive")]
 
 public class Document
 {

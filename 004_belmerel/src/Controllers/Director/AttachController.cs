@@ -10,7 +10,7 @@ namespace belmerel.Controllers.Director
     /// <summary>
     /// Both actions only return their view; nothing is read or written here.
     /// </summary>
-    [Authorize]
+    [Authorize(Policy = "Admin")]
     [Route("Director")]
     public class AttachController : Controller
     {

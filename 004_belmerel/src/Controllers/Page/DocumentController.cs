@@ -101,9 +101,10 @@ namespace belmerel.Controllers.Page
             return await repository.Save() > 0 ? RedirectToAction("Index") : StatusCode(NotImplemented.Item1, NotImplemented.Item2);
         }
 
-        // GET
+        // POST
         // 삭제
-        [HttpGet("Document/Delete/{id}")]
+        [HttpPost("Document/Delete/{id}")]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> Delete(int id)
         {
             // 항목

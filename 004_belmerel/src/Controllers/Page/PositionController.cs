@@ -56,9 +56,9 @@ namespace belmerel.Controllers.Page
 
             // 항목
             List<BannerPosition>? get = repository.BannerPosition.FindByIDInArray(ids);
-            // Only a null list is rejected here; a list missing some requested ids passes, and the
-            // loop below then throws on First().
-            if (get == null)
+            // A null list, or one missing some requested ids, is rejected here, so First() below
+            // always finds its row.
+            if (get == null || get.Count != ids.Distinct().Count())
                 return NotFound();
 
             // 수정
@@ -70,11 +70,11 @@ namespace belmerel.Controllers.Page
                 template = request[i];
                 // A duplicate ID in the form simply renames the same entity twice, and the last
                 // value wins.
-                get.Where(x => x.ID.Equals(template.ID)).First().Name = template.Name;
+                get.Where(x => x.ID.Equals(template.ID)).First().Subject = template.Subject;
             }
 
             // 저장
-            return await repository.Save() > 0 ? RedirectToAction("Index") : StatusCode(NotImplemented.Item1, NotImplemented.Item2);
+            return await repository.Save() >= 0 ? RedirectToAction("Index") : StatusCode(NotImplemented.Item1, NotImplemented.Item2);
         }
     }
 }

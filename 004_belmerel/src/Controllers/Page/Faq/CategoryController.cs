@@ -55,9 +55,9 @@ namespace belmerel.Controllers.Page.Faq
 
             // 항목
             List<FaqCategory>? get = repository.FaqCategory.FindByIDInArray(ids);
-            // Ids missing from the database make First() throw in the loop below instead of
-            // returning 404.
-            if (get == null)
+            // Ids missing from the database return 404 here, so First() below always finds its
+            // row.
+            if (get == null || get.Count != ids.Distinct().Count())
                 return NotFound();
 
             // 수정
@@ -65,12 +65,12 @@ namespace belmerel.Controllers.Page.Faq
             for (int i = 0; i < request.Count; i++)
             {
                 template = request[i];
-                // Only Name is updated; other posted fields of the category are ignored.
-                get.Where(x => x.ID.Equals(template.ID)).First().Name = template.Name;
+                // Only Subject is updated; other posted fields of the category are ignored.
+                get.Where(x => x.ID.Equals(template.ID)).First().Subject = template.Subject;
             }
 
             // 저장
-            return await repository.Save() > 0 ? RedirectToAction("Index") : StatusCode(NotImplemented.Item1, NotImplemented.Item2);
+            return await repository.Save() >= 0 ? RedirectToAction("Index") : StatusCode(NotImplemented.Item1, NotImplemented.Item2);
         }
     }
 }

@@ -126,9 +126,10 @@ namespace belmerel.Controllers.Page.Faq
             return await repository.Save() > 0 ? RedirectToAction("Index") : StatusCode(NotImplemented.Item1, NotImplemented.Item2);
         }
 
-        // GET
+        // POST
         // 삭제
-        [HttpGet("Item/{id}/Delete")]
+        [HttpPost("Item/{id}/Delete")]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> Delete(int id)
         {
             // 항목

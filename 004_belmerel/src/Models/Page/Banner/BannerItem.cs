@@ -32,7 +32,7 @@ public class BannerItem
 
     [DisplayName("이미지")]
     [RegularExpression(
-        @"\.(jpg|jpeg|png|gif)$",
+        @"^.*\.(jpg|jpeg|png|gif)$",
         ErrorMessage = "이미지 파일은 jpg, jpeg, png, gif 형식이어야 합니다.")]
     [MaxLength(1024)]
     public string? Image { get; set; }
