@@ -188,14 +188,14 @@ public class ItemController : Controller
 				throw new Exception("유효하지 않은 접근입니다.");
 			}
 
-			// FirstAsync throws InvalidOperationException when no row matches, so a missing id
-			// lands in the catch below and redirects to the list.
-			BannerItem bannerItem = await _db.BannerItem.FirstAsync(c => c.ID == id);
+			// A missing id gives null, which the check below turns into the message that the catch
+			// shows on the list.
+			BannerItem bannerItem = await _db.BannerItem.FirstOrDefaultAsync(c => c.ID == id);
 
 			// null 체크
 			if (bannerItem == null)
 			{
-				throw new Exception("FAQ 정보를 찾을 수 없습니다.");
+				throw new Exception("배너 정보를 찾을 수 없습니다.");
 			}
 
 			// The current PositionID is passed as the selected value so the dropdown opens on the
@@ -246,9 +246,9 @@ public class ItemController : Controller
 				throw new Exception("사용 기간을 확인해주세요.");
 			}
 
-			// FirstAsync throws when request.ID matches no row, so the catch handles this case and
+			// A request.ID that matches no row gives null; the check below throws, and the catch
 			// calls Edit, which then redirects to the list.
-			BannerItem bannerItem = await _db.BannerItem.FirstAsync(c => c.ID == request.ID);
+			BannerItem bannerItem = await _db.BannerItem.FirstOrDefaultAsync(c => c.ID == request.ID);
 
 			// null 체크
 			if (bannerItem == null)
