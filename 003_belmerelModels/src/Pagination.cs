@@ -28,49 +28,49 @@ public class Pagination
         /// "Page=n" can be appended; the result is HTML-encoded as a whole.
         /// </summary>
         public string BuildQueryString() {
-        var queri = "";
+        var query = "";
         if (HttpContextKeeper.Instance.Request.QueryString.HasValue == true) {
-            queri = HttpContextKeeper.Instance.Request.QueryString.Value ?? "";
+            query = HttpContextKeeper.Instance.Request.QueryString.Value ?? "";
         }
         // Ensures the string starts with "?" so both the first-parameter and later-parameter cases
         // below can be matched.
-        if (queri.IndexOf("?") != 0) queri = "?" + queri;
+        if (query.IndexOf("?") != 0) query = "?" + query;
 
         // Page as first parameter: "?Page=3&q=x" becomes "?q=x", keeping the "?".
-        var index = queri.IndexOf("?Page=");
+        var index = query.IndexOf("?Page=");
         if (index != -1)
         {
-            var endIndex = queri.IndexOf("&", index + 1);
+            var endIndex = query.IndexOf("&", index + 1);
             if (endIndex == -1)
             {
-                queri = queri.Substring(0, index + 1);
+                query = query.Substring(0, index + 1);
             }
             else
             {
-                queri = queri.Remove(index + 1, endIndex - index);
+                query = query.Remove(index + 1, endIndex - index);
             }
         }
 
         // Page as later parameter: "?q=x&Page=3" becomes "?q=x".
-        index = queri.IndexOf("&Page=");
+        index = query.IndexOf("&Page=");
         if (index != -1)
         {
-            var endIndex = queri.IndexOf("&", index + 1);            
+            var endIndex = query.IndexOf("&", index + 1);            
             if (endIndex == -1)
             {
-                queri = queri.Substring(0, index);                
+                query = query.Substring(0, index);                
             }
             else
             {
-                queri = queri.Remove(index, endIndex - index);
+                query = query.Remove(index, endIndex - index);
             }
         }
 
         // Non-empty query gets "&" appended, e.g. "?q=x" becomes "?q=x&".
-        if (queri.EndsWith("?") == false)
+        if (query.EndsWith("?") == false)
         {
-            queri = queri + "&";
+            query = query + "&";
         }
-        return WebUtility.HtmlEncode(queri);        
+        return WebUtility.HtmlEncode(query);        
     }     
 }

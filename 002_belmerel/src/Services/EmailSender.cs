@@ -14,25 +14,25 @@ namespace belmerel.Services
 		public async Task SendEmailAsync(string email, string subject, string message)
 		{
 			var config = configRepository.GetAll();
-			string _smtpServer = Func.GetConfig(config, "smtp_server");
-			if (string.IsNullOrEmpty(_smtpServer))
+			string smtpServer = Func.GetConfig(config, "smtp_server");
+			if (string.IsNullOrEmpty(smtpServer))
 			{
 				logger.LogWarning("SMTP 서버가 설정되지 않아 " + email + " 에게 메일을 보내지 않았습니다: " + subject);
 				return;
 			}
-			int _smtpPort = int.Parse(Func.GetConfig(config, "smtp_port"));
-			string _fromEmail = Func.GetConfig(config, "smtp_from_email");
-			string _emailPassword = Func.GetConfig(config, "smtp_email_password");
+			int smtpPort = int.Parse(Func.GetConfig(config, "smtp_port"));
+			string fromEmail = Func.GetConfig(config, "smtp_from_email");
+			string emailPassword = Func.GetConfig(config, "smtp_email_password");
 
-			using SmtpClient client = new SmtpClient(_smtpServer, _smtpPort)
+			using SmtpClient client = new SmtpClient(smtpServer, smtpPort)
 			{
-				Credentials = new NetworkCredential(_fromEmail, _emailPassword),
+				Credentials = new NetworkCredential(fromEmail, emailPassword),
 				EnableSsl = true
 			};
 
 			using MailMessage mailMessage = new MailMessage()
 			{
-				From = new MailAddress(_fromEmail),
+				From = new MailAddress(fromEmail),
 				Subject = subject,
 				Body = message,
 				IsBodyHtml = true

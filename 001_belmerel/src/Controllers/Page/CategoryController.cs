@@ -92,11 +92,11 @@ namespace belmerel.Controllers.Page
                 // posts only some rows deletes the rest.
                 if (idsToDelete.Any())
                 {
-                    var rr = await _db.FaqCategory
+                    var categoriesToDelete = await _db.FaqCategory
                         .Where(c => idsToDelete.Contains(c.ID))
                         .ToListAsync();
 
-                    _db.FaqCategory.RemoveRange(rr);
+                    _db.FaqCategory.RemoveRange(categoriesToDelete);
                 }
 
                 foreach (var row in request.FaqCategories)
@@ -150,9 +150,9 @@ namespace belmerel.Controllers.Page
 
                 await transaction.CommitAsync();
 
-                string sucessMessage = "FAQ 분류가 정상적으로 저장되었습니다.";
-                TempData["SuccessMessage"] = sucessMessage;
-                _logger.LogInformation(sucessMessage);
+                string successMessage = "FAQ 분류가 정상적으로 저장되었습니다.";
+                TempData["SuccessMessage"] = successMessage;
+                _logger.LogInformation(successMessage);
 
                 return RedirectToAction("Index");
             }

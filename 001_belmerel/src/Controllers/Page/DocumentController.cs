@@ -69,9 +69,9 @@ namespace belmerel.Controllers.Page
                     throw new Exception("유효성 검사에 실패하였습니다.");
                 }
 
-                bool Validation = await _db.Document.AnyAsync(c => c.Code == request.Code);
+                bool codeExists = await _db.Document.AnyAsync(c => c.Code == request.Code);
 
-                if (Validation)
+                if (codeExists)
                 {
                     throw new Exception("이미 존재하는 Code 주소입니다.");
                 }
@@ -147,9 +147,9 @@ namespace belmerel.Controllers.Page
                     throw new Exception("유효성 검사에 실패하였습니다.");
                 }
                 
-                bool Validation = await _db.Document.AnyAsync(c => c.Code == request.Code && c.ID != request.ID);
+                bool codeExists = await _db.Document.AnyAsync(c => c.Code == request.Code && c.ID != request.ID);
 
-                if (Validation)
+                if (codeExists)
                 {
                     throw new Exception("이미 존재하는 Code 주소입니다.");
                 }

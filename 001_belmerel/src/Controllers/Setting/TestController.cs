@@ -47,24 +47,24 @@ namespace belmerel.Controllers.Setting
                 }
 
                 var config = _configRepository.GetAll();
-                string _smtpServer = Func.GetConfig(config, "smtp_server");
+                string smtpServer = Func.GetConfig(config, "smtp_server");
                 // A missing or non-numeric smtp_port makes int.Parse throw, which the general
                 // catch turns into an error message on the Index page.
-                int _smtpPort = int.Parse(Func.GetConfig(config, "smtp_port"));
-                string _fromEmail = Func.GetConfig(config, "smtp_from_email");
-                string _emailPassword = Func.GetConfig(config, "smtp_email_password");
+                int smtpPort = int.Parse(Func.GetConfig(config, "smtp_port"));
+                string fromEmail = Func.GetConfig(config, "smtp_from_email");
+                string emailPassword = Func.GetConfig(config, "smtp_email_password");
 
                 // The sender address also serves as the login user name, and SSL is always on, so
                 // the server must accept encrypted submission on the configured port.
-                using SmtpClient client = new SmtpClient(_smtpServer, _smtpPort)
+                using SmtpClient client = new SmtpClient(smtpServer, smtpPort)
                 {
-                    Credentials = new NetworkCredential(_fromEmail, _emailPassword),
+                    Credentials = new NetworkCredential(fromEmail, emailPassword),
                     EnableSsl = true
                 };
 
                 using MailMessage mailMessage = new MailMessage()
                 {
-                    From = new MailAddress(_fromEmail),
+                    From = new MailAddress(fromEmail),
                     Subject = "Test E-mail",
                     Body = "현재 이메일을 보고 있거나 받았다면 이메일이 정상적으로 수신된 것입니다.",
                     IsBodyHtml = false
