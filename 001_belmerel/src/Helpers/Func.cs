@@ -22,7 +22,7 @@ public static class Func
             saveAction(new Config
             {
                 Key = propertyName,
-                Value = propertyValue?.ToString(),
+                Value = propertyValue,
                 Description = description
             });
         }

@@ -38,7 +38,7 @@ public class Pagination
         TotalPage = (int)Math.Ceiling((double)TotalRows / perPage);
 
         // 페이지 시작
-        CurrentPageGroup = (int)Math.Ceiling((double)Page / (double)PageGroupSize);
+        CurrentPageGroup = (int)Math.Ceiling((double)Page / PageGroupSize);
         StartPage = (CurrentPageGroup - 1) * PageGroupSize + 1;
         EndPage = Math.Min(StartPage + PageGroupSize - 1, TotalPage);
         // This subtracts from zero, so GroupStartPage ends as minus PageGroupSize.

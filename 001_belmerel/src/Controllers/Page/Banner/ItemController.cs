@@ -50,7 +50,7 @@ public class ItemController : Controller
 	{
 		// Repeated query keys are joined with commas, e.g. ?tag=a&tag=b gives "tag" => "a,b", so
 		// views see one string per key.
-		ViewBag.QueryString = QueryHelpers.ParseQuery(HttpContext.Request.QueryString.Value).ToDictionary(k => k.Key, v => string.Join(",", (string[]?)v.Value));
+		ViewBag.QueryString = QueryHelpers.ParseQuery(HttpContext.Request.QueryString.Value).ToDictionary(k => k.Key, v => string.Join(",", v.Value));
 
 		base.OnActionExecuting(context);
 	}
